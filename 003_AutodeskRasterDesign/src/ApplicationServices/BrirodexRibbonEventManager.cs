@@ -91,6 +91,16 @@ namespace Autodesk.RasterDesign.ApplicationServices
             eventDispatcher = new Hashtable();
             globalEventListener = null;
         }
+
+        public static BrirodexRibbonDictionary getInstance()
+        {
+            if (instance == null)
+            {
+                instance = new BrirodexRibbonDictionary();
+            }
+
+            return instance;
+        }
     
         /// <summary>
         /// Listeners for a name are kept in one chain; the same reactor added twice is called

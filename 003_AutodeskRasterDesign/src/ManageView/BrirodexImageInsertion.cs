@@ -1,6 +1,7 @@
 using System;
+using System.Collections;
+using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.EditorInput;
 
@@ -9,7 +10,47 @@ namespace Autodesk.RasterDesign.ManageView
     public class InsertionManage
     {
         public InsertionManage() { }
-    
+
+        /// <summary>
+        /// One entry for each image the active drawing holds, under the name the drawing lists it
+        /// by. For an erase, an image that is erased but still held is left out. Null when no
+        /// drawing is open.
+        /// </summary>
+        public static ArrayList GetInsertions(bool forErase)
+        {
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            if (doc == null)
+                return null;
+
+            ArrayList insertions = new ArrayList();
+            foreach (DBDictionaryEntry entry in doc.Database.ImageDictionary)
+            {
+                if (forErase && entry.Value.IsErased)
+                    continue;
+
+                ImageInsertion insertion = new ImageInsertion();
+                insertion.Name = entry.Key;
+                insertion.Value = entry.Value;
+                insertions.Add(insertion);
+            }
+            return insertions;
+        }
+
+        /// <summary>
+        /// Makes the image the active document's pick-first selection, so the next image command
+        /// acts on it; null clears that selection.
+        /// </summary>
+        public static void SetInsertion(ValueType id)
+        {
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            if (doc == null)
+                return;
+
+            if (id == null)
+                doc.Editor.SetImpliedSelection(new ObjectId[0]);
+            else
+                doc.Editor.SetImpliedSelection(new ObjectId[] { (ObjectId)id });
+        }
     }
 
     /// <summary>
