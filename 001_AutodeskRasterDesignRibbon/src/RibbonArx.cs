@@ -11,13 +11,13 @@ using Autodesk.AutoCAD.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Autodesk.Windows;
-using Autodesk.AutoCAD.Interop;
 
 
 namespace Autodesk.RasterDesign.Ribbon
 {
     /// <summary>
-    /// Loaded by AutoCAD; its only start-up job is to find the resource assembly.
+    /// Loaded by the host; at start-up it finds the resource assembly and loads the helper
+    /// modules, which it unloads again at shutdown.
     /// </summary>
     class RibbonArx :IExtensionApplication
     {
@@ -26,11 +26,12 @@ namespace Autodesk.RasterDesign.Ribbon
         public void Initialize()
         {
             LoadResAssembly();
+            Autodesk.RasterDesign.ApplicationServices.MgdApiArx.Initialize();
         }
 
         public void Terminate()
         {
-            
+            Autodesk.RasterDesign.ApplicationServices.MgdApiArx.Terminate();
 
         }
 
