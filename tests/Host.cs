@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Runtime;
+using Autodesk.RasterDesign.ApplicationServices;
+using Autodesk.RasterDesign.RibbonRes;
+using Autodesk.Windows;
+using Microsoft.Win32;
+using Xunit;
+
+// The host, the settings store and the event table are one each per process.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BrirodexRibbon.Tests
+{
+    /// <summary>
+    /// Does the host's part: the installer's registry value, then each part's start.
+    /// </summary>
+    static class Host
+    {
+        public static readonly string ResourceAssembly = typeof(RDCommand).Assembly.Location;
+
+        private static bool started;
+
+        public static List<IExtensionApplication> StartPlugin()
+        {
+            string key = HostApplicationServices.Current.RegistryProductRootKey + "\\Applications\\BrirodexRibbonRes";
+            using (RegistryKey appKey = Registry.LocalMachine.CreateSubKey(key))
+            {
+                appKey.SetValue("LOADER", ResourceAssembly);
+            }
+
+            List<IExtensionApplication> parts = new List<IExtensionApplication>();
+            Assembly[] assemblies = { typeof(Autodesk.RasterDesign.Ribbon.RDContMgd).Assembly, typeof(RDCommand).Assembly, typeof(MgdApiArx).Assembly };
+            foreach (Type type in assemblies.SelectMany(PartTypes))
+            {
+                IExtensionApplication part = (IExtensionApplication)Activator.CreateInstance(type, true);
+                part.Initialize();
+                parts.Add(part);
+            }
+            started = true;
+            return parts;
+        }
+
+        /// <summary>
+        /// The part's classes that the host starts; those built on WPF views don't load here.
+        /// </summary>
+        private static IEnumerable<Type> PartTypes(Assembly assembly)
+        {
+            Type[] types;
+            try
+            {
+                types = assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                types = e.Types;
+            }
+            return types.Where(type =>
+            {
+                try
+                {
+                    return type != null && typeof(IExtensionApplication).IsAssignableFrom(type);
+                }
+                catch (TypeLoadException)
+                {
+                    return false;
+                }
+            });
+        }
+
+        public static void EnsureStarted()
+        {
+            if (!started)
+            {
+                StartPlugin();
+            }
+        }
+
+        /// <summary>
+        /// Builds an item as the host builds one from its ribbon definition: initialized, then copied.
+        /// </summary>
+        public static T Build<T>(T definition) where T : RibbonItem, new()
+        {
+            EnsureStarted();
+            definition.EndInit();
+            T live = new T();
+            live.CopyFrom(definition);
+            return live;
+        }
+
+        public static string Content(object toolTip)
+        {
+            RibbonToolTip tip = toolTip as RibbonToolTip;
+            return tip == null ? null : (string)tip.Content;
+        }
+
+        public static string CaptureConsole(Action action)
+        {
+            TextWriter old = Console.Out;
+            StringWriter writer = new StringWriter();
+            Console.SetOut(writer);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(old);
+            }
+            return writer.ToString();
+        }
+    }
+
+    /// <summary>
+    /// Records each change it is told of, as "id:name".
+    /// </summary>
+    class Recorder : BrirodexIValueReactor
+    {
+        private readonly string id;
+        private readonly List<string> log;
+
+        public Recorder(string id, List<string> log)
+        {
+            this.id = id;
+            this.log = log;
+        }
+
+        public void valueChange(string varName)
+        {
+            log.Add(id + ":" + varName);
+        }
+    }
+}
