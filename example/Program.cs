@@ -39,12 +39,10 @@ namespace RibbonHostExample
             List<IExtensionApplication> parts = new List<IExtensionApplication>();
             foreach (string name in new[] { "BrirodexRibbon", "BrirodexRibbonRes", "BrirodexRibbonMgd" })
             {
-                foreach (Type type in PartTypes(Assembly.LoadFrom(Path.Combine(dir, name + ".dll"))))
+                foreach (IExtensionApplication part in SystemObjects.DynamicLinker.StartExtensions(Assembly.LoadFrom(Path.Combine(dir, name + ".dll"))))
                 {
-                    IExtensionApplication part = (IExtensionApplication)Activator.CreateInstance(type, true);
-                    part.Initialize();
                     parts.Add(part);
-                    Console.WriteLine("Started " + type.FullName);
+                    Console.WriteLine("Started " + part.GetType().FullName);
                 }
             }
             Console.WriteLine("Modules loaded: " + string.Join(", ", SystemObjects.DynamicLinker.LoadedModules));
@@ -77,33 +75,6 @@ namespace RibbonHostExample
 
             parts.ForEach(part => part.Terminate());
             Console.WriteLine("Modules still loaded: " + string.Join(", ", SystemObjects.DynamicLinker.LoadedModules));
-        }
-
-        /// <summary>
-        /// The part's classes that the host starts; those built on WPF views don't load here.
-        /// </summary>
-        static IEnumerable<Type> PartTypes(Assembly assembly)
-        {
-            Type[] types;
-            try
-            {
-                types = assembly.GetTypes();
-            }
-            catch (ReflectionTypeLoadException e)
-            {
-                types = e.Types;
-            }
-            return types.Where(type =>
-            {
-                try
-                {
-                    return type != null && typeof(IExtensionApplication).IsAssignableFrom(type);
-                }
-                catch (TypeLoadException)
-                {
-                    return false;
-                }
-            });
         }
 
         /// <summary>

@@ -34,42 +34,12 @@ namespace BrirodexRibbon.Tests
             }
 
             List<IExtensionApplication> parts = new List<IExtensionApplication>();
-            Assembly[] assemblies = { typeof(Autodesk.RasterDesign.Ribbon.RDContMgd).Assembly, typeof(RDCommand).Assembly, typeof(MgdApiArx).Assembly };
-            foreach (Type type in assemblies.SelectMany(PartTypes))
+            foreach (Assembly part in new[] { typeof(Autodesk.RasterDesign.Ribbon.RDContMgd).Assembly, typeof(RDCommand).Assembly, typeof(MgdApiArx).Assembly })
             {
-                IExtensionApplication part = (IExtensionApplication)Activator.CreateInstance(type, true);
-                part.Initialize();
-                parts.Add(part);
+                parts.AddRange(SystemObjects.DynamicLinker.StartExtensions(part));
             }
             started = true;
             return parts;
-        }
-
-        /// <summary>
-        /// The part's classes that the host starts; those built on WPF views don't load here.
-        /// </summary>
-        private static IEnumerable<Type> PartTypes(Assembly assembly)
-        {
-            Type[] types;
-            try
-            {
-                types = assembly.GetTypes();
-            }
-            catch (ReflectionTypeLoadException e)
-            {
-                types = e.Types;
-            }
-            return types.Where(type =>
-            {
-                try
-                {
-                    return type != null && typeof(IExtensionApplication).IsAssignableFrom(type);
-                }
-                catch (TypeLoadException)
-                {
-                    return false;
-                }
-            });
         }
 
         public static void EnsureStarted()
