@@ -104,10 +104,10 @@ namespace BrirodexRibbon.Tests
             BrirodexRibbonDataManager.setValue("MaxJumpLength", 7);
             RDTextBoxCont_Int box = Host.Build(new RDTextBoxCont_Int { VarName = "MaxJumpLength", MinInputValue = 1, MaxInputValue = 100 });
             Assert.Equal("7", box.VarValueString);
-            Assert.Equal("7", box.FormatTextContent("007"));
 
-            box.VarValueString = "42";
+            box.VarValueString = "042";
             Assert.Equal(42, BrirodexRibbonDataManager.getValue("MaxJumpLength"));
+            Assert.Equal("42", box.VarValueString);
 
             foreach (string bad in new[] { "101", "0", "abc" })
             {
