@@ -21,7 +21,7 @@ namespace RibbonHostExample
     {
         const string Usage = "usage: check|uncheck SETTING | pick SETTING 0-2 | set SETTING VALUE | attach|erase IMAGE | image IMAGE | event NAME";
 
-        static readonly List<KeyValuePair<string, Func<string>>> shown = new List<KeyValuePair<string, Func<string>>>();
+        static readonly List<Func<string>> shown = new List<Func<string>>();
         static readonly Dictionary<string, RDRibbonToggleButton> toggles = new Dictionary<string, RDRibbonToggleButton>();
         static readonly Dictionary<string, RDRadioButtonGroup> groups = new Dictionary<string, RDRadioButtonGroup>();
         static ImageInsertionCombo picker;
@@ -108,49 +108,42 @@ namespace RibbonHostExample
             AddNumber(Build(new RDTextBoxCont_Double { VarName = "RubWidth", ToolTipResName = "STR_TextBoxCont_Double_rub_width_ToolTip", MinInputValue = 0, MaxInputValue = 100 }));
 
             RDButtonColorCont colour = Build(new RDButtonColorCont { ToolTipResName = "STR_ButtonColorCont_ToolTip" });
-            shown.Add(Entry("colour " + colour.VarName, () => Describe(colour, "0x" + colour.VarValueInt.ToString("X8"))));
+            shown.Add(() => "colour " + colour.VarName + ": " + Describe(colour, "0x" + colour.VarValueInt.ToString("X8")));
 
             picker = Build(new ImageInsertionCombo());
-            shown.Add(Entry("image picker", () => Describe(picker, string.Join(", ", picker.Images.Cast<ImageInsertion>().Select(image => (image == picker.Current ? "*" : "") + image.Name)))));
-            shown.Add(Entry("drawing", () => string.Join(", ", Drawing.ImageDictionary.Select(entry => entry.Key + (entry.Value.IsErased ? " (erased)" : ""))) + " | selected: "
-                + string.Join(", ", Application.DocumentManager.MdiActiveDocument.Editor.ImpliedSelection.Select(id => Drawing.ImageDictionary.First(entry => entry.Value.Equals(id)).Key))));
+            shown.Add(() => "image picker: " + Describe(picker, string.Join(", ", picker.Images.Cast<ImageInsertion>().Select(image => (image == picker.Current ? "*" : "") + image.Name))));
+            shown.Add(() => "drawing: " + string.Join(", ", Drawing.ImageDictionary.Select(entry => entry.Key + (entry.Value.IsErased ? " (erased)" : ""))) + " | selected: "
+                + string.Join(", ", Application.DocumentManager.MdiActiveDocument.Editor.ImpliedSelection.Select(id => Drawing.ImageDictionary.First(entry => entry.Value.Equals(id)).Key)));
         }
 
-        static KeyValuePair<string, Func<string>> Entry(string name, Func<string> describe)
-        {
-            return new KeyValuePair<string, Func<string>>(name, describe);
-        }
-
-        static void AddChecklist(RDChecklistButton definition, params RDRibbonToggleButton[] items)
+        static void AddChecklist<T>(T definition, params RDRibbonToggleButton[] items) where T : RDChecklistButton, new()
         {
             foreach (RDRibbonToggleButton item in items)
             {
                 definition.Items.Add(item);
             }
-            RDChecklistButton checklist = (RDChecklistButton)Activator.CreateInstance(definition.GetType());
-            definition.EndInit();
-            checklist.CopyFrom(definition);
-            shown.Add(Entry("checklist", () => Describe(checklist)));
+            T checklist = Build(definition);
+            shown.Add(() => "checklist: " + Describe(checklist));
             Array.ForEach(items, AddToggle);
         }
 
         static void AddToggle(RDRibbonToggleButton toggle)
         {
             toggles[toggle.VarName] = toggle;
-            shown.Add(Entry("toggle " + toggle.VarName, () => Describe(toggle, toggle.IsChecked ? "checked" : "unchecked")));
+            shown.Add(() => "toggle " + toggle.VarName + ": " + Describe(toggle, toggle.IsChecked ? "checked" : "unchecked"));
         }
 
         static void AddCombo(RDRibbonCombo combo, RDRadioButtonGroup group)
         {
             groups[group.VarName] = group;
             var options = group.BindingItems;
-            shown.Add(Entry("radio " + group.VarName, () => group.Text + " | " + Describe(combo,
-                string.Join(", ", options.Select(option => (option.IsSelectedForEditing ? "(x) " : "( ) ") + option.Text)))));
+            shown.Add(() => "radio " + group.VarName + ": " + group.Text + " | " + Describe(combo,
+                string.Join(", ", options.Select(option => (option.IsSelectedForEditing ? "(x) " : "( ) ") + option.Text))));
         }
 
         static void AddNumber(RDTextBoxCont box)
         {
-            shown.Add(Entry("number " + box.VarName, () => Describe(box, box.VarValueString)));
+            shown.Add(() => "number " + box.VarName + ": " + Describe(box, box.VarValueString));
         }
 
         static string Describe(RibbonItem item, string value = "")
@@ -174,7 +167,7 @@ namespace RibbonHostExample
         /// </summary>
         static List<string> Show(List<string> before)
         {
-            List<string> now = shown.Select(entry => entry.Key + ": " + entry.Value()).ToList();
+            List<string> now = shown.Select(describe => describe()).ToList();
             for (int i = 0; i < now.Count; i++)
             {
                 if (before == null || before[i] != now[i])
