@@ -48,12 +48,12 @@ namespace BrirodexRibbon.Tests
         {
             ImageInsertionCombo combo = Initialized();
 
-            doc.Database.AttachImage("parcels");
-            BrirodexRibbonEventManager.dispatchEvent("RefreshImageInsertion");
-            Assert.Equal(new[] { "river", "roads", "parcels" }, Names(combo));
-
             doc.Database.EraseImage("river");
             BrirodexRibbonEventManager.dispatchEvent("RefreshInsertionForErase");
+            Assert.Equal(new[] { "roads" }, Names(combo));
+
+            doc.Database.AttachImage("parcels");
+            BrirodexRibbonEventManager.dispatchEvent("RefreshImageInsertion");
             Assert.Equal(new[] { "roads", "parcels" }, Names(combo));
             Assert.Equal(new[] { roads }, doc.Editor.ImpliedSelection);
 

@@ -13,8 +13,8 @@ namespace Autodesk.RasterDesign.ManageView
 
         /// <summary>
         /// One entry for each image the active drawing holds, under the name the drawing lists it
-        /// by. For an erase, an image that is erased but still held is left out. Null when no
-        /// drawing is open.
+        /// by; an image that is erased but still held is left out, whether or not the list is
+        /// for an erase. Null when no drawing is open.
         /// </summary>
         public static ArrayList GetInsertions(bool forErase)
         {
@@ -25,7 +25,7 @@ namespace Autodesk.RasterDesign.ManageView
             ArrayList insertions = new ArrayList();
             foreach (DBDictionaryEntry entry in doc.Database.ImageDictionary)
             {
-                if (forErase && entry.Value.IsErased)
+                if (entry.Value.IsErased)
                     continue;
 
                 ImageInsertion insertion = new ImageInsertion();
