@@ -138,7 +138,7 @@ namespace RibbonHostExample
             groups[group.VarName] = group;
             var options = group.BindingItems;
             shown.Add(() => "radio " + group.VarName + ": " + group.Text + " | " + Describe(combo,
-                string.Join(", ", options.Select(option => (option.IsSelectedForEditing ? "(x) " : "( ) ") + option.Text))));
+                string.Join(", ", options.Select(option => (option == group.BindingCurrent ? "(x) " : "( ) ") + option.Text))));
         }
 
         static void AddNumber(RDTextBoxCont box)
