@@ -36,6 +36,9 @@ namespace BrirodexRibbon.Tests
         [Fact]
         public void HelpMenuCommandsSendTheirMacroToTheActiveDrawing()
         {
+            Application.DocumentManager.MdiActiveDocument = null;
+            new RDCommand("_IABOUT ").Execute(null);
+
             Document doc = new Document();
             Application.DocumentManager.MdiActiveDocument = doc;
 

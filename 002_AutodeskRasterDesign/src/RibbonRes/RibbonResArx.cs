@@ -147,7 +147,7 @@ namespace Autodesk.RasterDesign.RibbonRes {
             regPath += "\\Add-Ons\\RasterDesign\\";
             // The key is opened read-only under HKLM. OpenSubKey returns null when the key is
             // absent.
-            RegistryKey keyReg = Registry.LocalMachine.OpenSubKey(regPath, false);
+            using (RegistryKey keyReg = Registry.LocalMachine.OpenSubKey(regPath, false))
             if (keyReg != null) {
                 // If the value is missing, the default "" is returned. If it has a non-string
                 // type, the as-cast gives null. Either way the method returns "".
@@ -201,8 +201,11 @@ namespace Autodesk.RasterDesign.RibbonRes {
         public void Execute(object parameter) {
             if (!string.IsNullOrEmpty(m_sMacro)) {
                 // The arguments are activate=true, wrapUpInactiveDoc=false, echoCommand=true. The
-                // macro is queued to the active document and runs once the command line is free.
-                Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.SendStringToExecute(m_sMacro, true, false, true);
+                // macro is queued to the active document and runs once the command line is free;
+                // with no drawing open there is none to take it.
+                Autodesk.AutoCAD.ApplicationServices.Document doc = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
+                if (doc != null)
+                    doc.SendStringToExecute(m_sMacro, true, false, true);
             }
         }
 
