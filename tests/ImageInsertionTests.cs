@@ -62,7 +62,7 @@ namespace BrirodexRibbon.Tests
         }
 
         [Fact]
-        public void RefreshWithNoDrawingEmptiesTheList()
+        public void WithNoDrawingThePickerIsEmpty()
         {
             ImageInsertionCombo combo = Initialized();
             Application.DocumentManager.MdiActiveDocument = null;
@@ -70,6 +70,7 @@ namespace BrirodexRibbon.Tests
             {
                 BrirodexRibbonEventManager.dispatchEvent("RefreshImageInsertion");
                 Assert.Empty(combo.Images);
+                Assert.Empty(Host.Build(new ImageInsertionCombo()).Images);
             }
             finally
             {

@@ -44,8 +44,8 @@ namespace Autodesk.RasterDesign.Ribbon
             BrirodexRibbonEventManager.addListener(this, EMPTY_INSERTIONS);
             BrirodexRibbonEventManager.addListener(this, REFRESH_INSERTIONS_FOR_ERASE);
             // Setting Images clears the active insertion. Selecting the first entry then sets it
-            // again, so an empty list leaves none active.
-            Images =InsertionManage.GetInsertions(false);
+            // again, so an empty list, or no drawing, leaves none active.
+            Images =InsertionManage.GetInsertions(false) ?? new ArrayList();
             if (Images.Count > 0)
             {
                 Current = Images[0] as ImageInsertion;
@@ -57,7 +57,7 @@ namespace Autodesk.RasterDesign.Ribbon
             BrirodexRibbonEventManager.addListener(this, REFRESH_INSERTIONS);
             BrirodexRibbonEventManager.addListener(this, EMPTY_INSERTIONS);
             BrirodexRibbonEventManager.addListener(this, REFRESH_INSERTIONS_FOR_ERASE);
-            Images = InsertionManage.GetInsertions(false);
+            Images = InsertionManage.GetInsertions(false) ?? new ArrayList();
             if (Images.Count > 0)
             {
                 Current = Images[0] as ImageInsertion;

@@ -191,7 +191,7 @@ namespace Autodesk.RasterDesign.Ribbon
                 if (RadioValue != this.VarValueInt)
                 {
                     // The setter's write-back is blocked because IgnoreValueChange is raised. If a
-                    // cast fails, the catch leaves the flag raised.
+                    // cast fails, the catch lowers the flag again.
                     this.VarValueInt = RadioValue;
                     SetUIContFromRDProperty(VarName, this.VarValueInt);
                 }
@@ -202,7 +202,7 @@ namespace Autodesk.RasterDesign.Ribbon
             }
             catch (System.Exception ex)
             {
-
+                IgnoreValueChange = false;
             }
         }
     }

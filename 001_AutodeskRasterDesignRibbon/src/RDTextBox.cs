@@ -25,7 +25,8 @@ namespace Autodesk.RasterDesign.Ribbon
         public RDTextBox()
         {
             // Every way of leaving the box commits the typed text, so an edit is never left
-            // pending.
+            // pending. A click or drag inside the box releases the mouse or stylus but keeps the
+            // keyboard focus, so it does not commit.
             this.KeyDown += new KeyEventHandler(RDTextBox_Int_KeyDown);
             this.LostFocus += new RoutedEventHandler(RDTextBox_LostFocus);
             this.LostMouseCapture += new MouseEventHandler(RDTextBox_LostMouseCapture);
@@ -40,12 +41,12 @@ namespace Autodesk.RasterDesign.Ribbon
 
         private void RDTextBox_LostStylusCapture(object sender, StylusEventArgs e)
         {
-            this.OnReturnInput();
+            if (!this.IsKeyboardFocusWithin) this.OnReturnInput();
         }
 
         private void RDTextBox_LostMouseCapture(object sender, MouseEventArgs e)
         {
-            this.OnReturnInput();
+            if (!this.IsKeyboardFocusWithin) this.OnReturnInput();
         }
 
         private void RDTextBox_LostFocus(object sender, RoutedEventArgs e)

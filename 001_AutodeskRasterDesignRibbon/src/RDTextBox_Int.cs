@@ -12,7 +12,7 @@ namespace Autodesk.RasterDesign.Ribbon
         public static bool isKeyShiftPressed()
         {
             // Either Shift key counts, because shifted digit keys type symbols.
-            return Keyboard.GetKeyStates(Key.RightShift) == KeyStates.Down || Keyboard.GetKeyStates(Key.LeftShift) == KeyStates.Down;
+            return Keyboard.IsKeyDown(Key.RightShift) || Keyboard.IsKeyDown(Key.LeftShift);
         }
         public override void RDTextBox_Int_KeyDown(object sender, KeyEventArgs e)
         {

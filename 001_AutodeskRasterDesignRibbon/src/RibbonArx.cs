@@ -75,7 +75,7 @@ namespace Autodesk.RasterDesign.Ribbon
                 // The resource DLL path is read from the LOADER value under the product's registry
                 // key.
                 strProdKey += "\\Applications\\BrirodexRibbonRes";
-                RegistryKey pAppKey = Registry.LocalMachine.OpenSubKey(strProdKey, false);
+                using (RegistryKey pAppKey = Registry.LocalMachine.OpenSubKey(strProdKey, false))
                 if (pAppKey != null)
                 {
                     pLibName = (String)pAppKey.GetValue("LOADER", "");
