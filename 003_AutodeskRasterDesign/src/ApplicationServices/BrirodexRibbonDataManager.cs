@@ -11,10 +11,7 @@ namespace Autodesk.RasterDesign.ApplicationServices
         /// </summary>
         public static void addDataProvider(BrirodexIVariableWapper wrapper)
         {
-            BrirodexRibbonDataDictionary dictionary = null;
-
-            dictionary = (BrirodexRibbonDataDictionary) BrirodexRibbonDataDictionary.getInstance();
-            dictionary.addDataProvider(wrapper);
+            BrirodexRibbonDataDictionary.getInstance().addDataProvider(wrapper);
         }
 
         /// <summary>
@@ -22,12 +19,7 @@ namespace Autodesk.RasterDesign.ApplicationServices
         /// </summary>
         public static Object getValue(String variableName)
         {
-            BrirodexRibbonDataDictionary dictionary = null;
-
-            dictionary = (BrirodexRibbonDataDictionary)BrirodexRibbonDataDictionary.getInstance();
-            Object retValue = dictionary.getValue(variableName);
-
-            return retValue;
+            return BrirodexRibbonDataDictionary.getInstance().getValue(variableName);
         }
 
         /// <summary>
@@ -35,10 +27,7 @@ namespace Autodesk.RasterDesign.ApplicationServices
         /// </summary>
         public static void setValue(String variableName, Object value)
         {
-            BrirodexRibbonDataDictionary dictionary = null;
-
-            dictionary = (BrirodexRibbonDataDictionary)BrirodexRibbonDataDictionary.getInstance();
-            dictionary.setValue(variableName, value);
+            BrirodexRibbonDataDictionary.getInstance().setValue(variableName, value);
          }
 
         
@@ -76,8 +65,7 @@ namespace Autodesk.RasterDesign.ApplicationServices
     
         public void addDataProvider(BrirodexIVariableWapper wrapper)
         {
-            String[] names = null;
-            names = wrapper.valueNames( );
+            String[] names = wrapper.valueNames( );
 
             for(int i=0; i<names.Length; i++ )
             {

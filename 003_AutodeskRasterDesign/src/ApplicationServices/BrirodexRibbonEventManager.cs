@@ -8,26 +8,17 @@ namespace Autodesk.RasterDesign.ApplicationServices
     {    
         public static void addListener(BrirodexIValueReactor reactor, String varName)
         {
-            BrirodexRibbonDictionary dict = null;
-
-            dict = (BrirodexRibbonDictionary)BrirodexRibbonDictionary.getInstance();
-            dict.addListener(reactor, varName);
+            BrirodexRibbonDictionary.getInstance().addListener(reactor, varName);
         }
 
         public static void addGlobalListener(BrirodexIValueReactor reactor)
         {
-            BrirodexRibbonDictionary dict = null;
-
-            dict = (BrirodexRibbonDictionary)BrirodexRibbonDictionary.getInstance();
-            dict.addGlobalListener(reactor);
+            BrirodexRibbonDictionary.getInstance().addGlobalListener(reactor);
         }
 
         public static void dispatchEvent(String varName)
         {
-            BrirodexRibbonDictionary dict = null;
-
-            dict = (BrirodexRibbonDictionary)BrirodexRibbonDictionary.getInstance();
-            dict.dispatchEvent(varName);
+            BrirodexRibbonDictionary.getInstance().dispatchEvent(varName);
         }
         
     }
@@ -108,12 +99,9 @@ namespace Autodesk.RasterDesign.ApplicationServices
         /// </summary>
         public void addListener(BrirodexIValueReactor reactor, String varName)
         {
-            BrirodexEventDelegator parent = null;
-    
             if(eventDispatcher.ContainsKey(varName))
             {
-                parent = (BrirodexEventDelegator)eventDispatcher[varName];
-                parent.addReactor(reactor);
+                ((BrirodexEventDelegator)eventDispatcher[varName]).addReactor(reactor);
             } 
             else
             {
@@ -123,15 +111,9 @@ namespace Autodesk.RasterDesign.ApplicationServices
             
         public void addGlobalListener(BrirodexIValueReactor reactor)
         {
-            BrirodexEventDelegator global = null;
-    
-            // This node is used only when the list is empty; otherwise the reactor is appended to
-            // the existing chain.
-            global = new BrirodexEventDelegator(reactor);
-            
             if(globalEventListener == null) 
             {
-                globalEventListener = global;
+                globalEventListener = new BrirodexEventDelegator(reactor);
             } 
             else 
             {
@@ -144,8 +126,6 @@ namespace Autodesk.RasterDesign.ApplicationServices
         /// </summary>
         public void dispatchEvent(String sVarName)
         {
-            BrirodexEventDelegator dispatcher = null;
-    
             if(globalEventListener != null)
             {
                 globalEventListener.delegateEvent(sVarName);
@@ -153,8 +133,7 @@ namespace Autodesk.RasterDesign.ApplicationServices
     
             if(eventDispatcher.ContainsKey(sVarName))
             {
-                dispatcher = (BrirodexEventDelegator)eventDispatcher[sVarName];
-                dispatcher.delegateEvent(sVarName);
+                ((BrirodexEventDelegator)eventDispatcher[sVarName]).delegateEvent(sVarName);
             }
         }
     

@@ -28,7 +28,7 @@ namespace Autodesk.RasterDesign.ApplicationServices
             for(int i=0; i<= requiredApps.Length-1; i++)
             {
                // The second argument is false, so the unload does not print messages.
-               Autodesk.AutoCAD.Runtime.SystemObjects.DynamicLinker.UnloadApp(requiredApps.GetValue(i).ToString(), false);
+               Autodesk.AutoCAD.Runtime.SystemObjects.DynamicLinker.UnloadApp(requiredApps[i], false);
             }
         }
 
@@ -38,7 +38,7 @@ namespace Autodesk.RasterDesign.ApplicationServices
             {
                 // Both flags are false, so the load neither prints messages nor runs the module's
                 // commands on load.
-                Autodesk.AutoCAD.Runtime.SystemObjects.DynamicLinker.LoadApp(requiredApps.GetValue(i).ToString(), false, false);
+                Autodesk.AutoCAD.Runtime.SystemObjects.DynamicLinker.LoadApp(requiredApps[i], false, false);
             }
         }
 
