@@ -27,13 +27,13 @@ namespace Autodesk.RasterDesign.Ribbon
        
 
 
-        private static void PropertyValueChanged(DependencyObject obj, DependencyPropertyChangedEventArgs arsgs)
+        private static void PropertyValueChanged(DependencyObject obj, DependencyPropertyChangedEventArgs args)
         {
             try
             {
                 // The values are compared as boxed objects, so this test is true even when the
                 // numbers are equal; SetColor runs on every change callback.
-                if (arsgs.OldValue != arsgs.NewValue)
+                if (args.OldValue != args.NewValue)
                 {
                     // A failed cast or any repaint error is ignored, and the background stays as
                     // it was.
@@ -107,7 +107,7 @@ namespace Autodesk.RasterDesign.Ribbon
             {
                 byte indexColor = (byte)trueColor;
                 trueColor = Autodesk.AutoCAD.Colors.EntityColor.LookUpRgb(indexColor);
-                trueColor |= (int)(0xC2 << 24);
+                trueColor |= 0xC2 << 24;
             }
             return trueColor;
 

@@ -62,12 +62,12 @@ namespace Autodesk.RasterDesign.Ribbon
         {
             base.CopyFrom(source);
 
-            RDRibbonItem rdRibbonToggleButton_abstract = source as RDRibbonItem;
-            VarName = rdRibbonToggleButton_abstract.VarName;
-            DependCheckedEnable = rdRibbonToggleButton_abstract.DependCheckedEnable;
-            RDID = rdRibbonToggleButton_abstract.RDID;
-            DependVarName = rdRibbonToggleButton_abstract.DependVarName;
-            ToolTipResName = rdRibbonToggleButton_abstract.ToolTipResName;
+            RDRibbonItem rdRibbonItem = source as RDRibbonItem;
+            VarName = rdRibbonItem.VarName;
+            DependCheckedEnable = rdRibbonItem.DependCheckedEnable;
+            RDID = rdRibbonItem.RDID;
+            DependVarName = rdRibbonItem.DependVarName;
+            ToolTipResName = rdRibbonItem.ToolTipResName;
 
 
             OnInit();

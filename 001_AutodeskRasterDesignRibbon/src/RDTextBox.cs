@@ -27,7 +27,7 @@ namespace Autodesk.RasterDesign.Ribbon
             // Every way of leaving the box commits the typed text, so an edit is never left
             // pending. A click or drag inside the box releases the mouse or stylus but keeps the
             // keyboard focus, so it does not commit.
-            this.KeyDown += new KeyEventHandler(RDTextBox_Int_KeyDown);
+            this.KeyDown += new KeyEventHandler(RDTextBox_KeyDown);
             this.LostFocus += new RoutedEventHandler(RDTextBox_LostFocus);
             this.LostMouseCapture += new MouseEventHandler(RDTextBox_LostMouseCapture);
             this.LostStylusCapture += new StylusEventHandler(RDTextBox_LostStylusCapture);
@@ -54,7 +54,7 @@ namespace Autodesk.RasterDesign.Ribbon
             this.OnReturnInput();
         }
 
-        public virtual void RDTextBox_Int_KeyDown(object sender, KeyEventArgs e)
+        public virtual void RDTextBox_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Cancel || e.Key == Key.Escape)
             {

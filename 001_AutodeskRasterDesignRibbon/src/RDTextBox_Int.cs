@@ -14,7 +14,7 @@ namespace Autodesk.RasterDesign.Ribbon
             // Either Shift key counts, because shifted digit keys type symbols.
             return Keyboard.IsKeyDown(Key.RightShift) || Keyboard.IsKeyDown(Key.LeftShift);
         }
-        public override void RDTextBox_Int_KeyDown(object sender, KeyEventArgs e)
+        public override void RDTextBox_KeyDown(object sender, KeyEventArgs e)
         {
             // Allowed keys stay unhandled so the base text box inserts them.
             e.Handled = false;
@@ -27,14 +27,14 @@ namespace Autodesk.RasterDesign.Ribbon
             {
                 this.OnReturnInput();
             }
-            else if ((int)e.Key >= (int)Key.D0 && (int)e.Key <= (int)Key.D9)
+            else if (e.Key >= Key.D0 && e.Key <= Key.D9)
             {
                 if (isKeyShiftPressed())
                 {
                     e.Handled = true;
                 }
             }
-            else if ((int)e.Key >= (int)Key.NumPad0 && (int)e.Key <= (int)Key.NumPad9)
+            else if (e.Key >= Key.NumPad0 && e.Key <= Key.NumPad9)
             {
 
             }
