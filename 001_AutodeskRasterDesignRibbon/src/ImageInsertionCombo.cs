@@ -25,12 +25,8 @@ namespace Autodesk.RasterDesign.Ribbon
         public ImageInsertionCombo()
             : base()
         {
-            string resID = "STR_ImageInsertionCombo_ToolTip";
-            if (!string.IsNullOrEmpty(resID))
-            {
-                string s = RibbonArx.GetResourceString(resID);
-                if (!string.IsNullOrEmpty(s)) ToolTip = new RDToolTip(s);
-            }
+            string s = RibbonArx.GetResourceString("STR_ImageInsertionCombo_ToolTip");
+            if (!string.IsNullOrEmpty(s)) ToolTip = new RDToolTip(s);
         }
 
         /// <summary>

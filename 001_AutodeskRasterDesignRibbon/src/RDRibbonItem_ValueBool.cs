@@ -42,7 +42,7 @@ namespace Autodesk.RasterDesign.Ribbon
             // Writing back is skipped while IgnoreValueChange is set.
             if (!IgnoreValueChange)
             {
-                SetUIPropertyToRD((string)VarName, VarValueBool);
+                SetUIPropertyToRD(VarName, VarValueBool);
             }
         }
 

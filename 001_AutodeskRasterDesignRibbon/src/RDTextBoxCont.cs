@@ -214,7 +214,7 @@ namespace Autodesk.RasterDesign.Ribbon
             try
             {
                 double t = double.Parse(sValue);
-                return string.Format("{0:0.0000}", t); ;
+                return string.Format("{0:0.0000}", t);
             }
             catch (System.Exception ex)
             {
