@@ -91,10 +91,9 @@ namespace Autodesk.RasterDesign.RibbonRes {
             // Reading the registry or building the Uri can throw. Any such failure just leaves the
             // Help item without a HelpSource instead of stopping the menu setup.
             try {
-                string helpDocut = this.getHelpDocPath();
-                if (!string.IsNullOrEmpty(helpDocut)) {
-                    Uri helpSource = new Uri(helpDocut);
-                    itemHelp.HelpSource = helpSource;
+                string helpDocPath = this.getHelpDocPath();
+                if (!string.IsNullOrEmpty(helpDocPath)) {
+                    itemHelp.HelpSource = new Uri(helpDocPath);
                 }
             }
             catch (Exception) {
@@ -171,8 +170,7 @@ namespace Autodesk.RasterDesign.RibbonRes {
             // icon gives a 16x16 BitmapSource.
             System.Windows.Int32Rect rectIco = new Int32Rect(0, 0, ico.Width, ico.Height);
             BitmapSizeOptions options = BitmapSizeOptions.FromWidthAndHeight(ico.Width, ico.Height);
-            BitmapSource bmpSrc = Imaging.CreateBitmapSourceFromHIcon(ico.Handle, rectIco, options);
-            return bmpSrc;
+            return Imaging.CreateBitmapSourceFromHIcon(ico.Handle, rectIco, options);
         }
     }
 
